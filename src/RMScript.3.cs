@@ -149,6 +149,20 @@ public partial class RMScript: RandomMap
   int m_ScoreBaseWave10Bonus = 1000;
   int m_ScoreBaseCycleBonus = 1000;
 
+	// Invasion mode state, written once by UtilsIM_InvasionSetup and read by the rest.
+	bool m_InvasionModeSet = false;
+	int m_InvasionModeHumanID;
+	int m_InvasionModeEnemyID;
+	int m_InvasionModeCoopID;
+	int m_InvasionModeTier;
+	int m_InvasionModeMaxCycles;
+	float m_InvasionModeStartDelay;
+	float m_InvasionModeWaveInterval;
+	float m_InvasionModeCycleBreak;
+	bool m_InvasionModeUseScore;
+	string m_InvasionLocPrimary;
+	int m_ScoreAdjustedTier;
+
 	///////////////////////
 	// Global variables //
 	///////////////////////
@@ -169,6 +183,8 @@ public partial class RMScript: RandomMap
 
 	float m_StartDelay = 180.0f; // seconds before first wave.
 	float m_WaveInterval = 55.0f; // time between waves.  (55)
+	float m_CycleBreak = 120.0f; // time between cycles.
+	int m_ScoreAdjust = 0; // offsets the tier for scoring.
 	//////////////////////
 
 	// 'This' function is called each time an active Y time trigger is hit
