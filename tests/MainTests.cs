@@ -34,5 +34,18 @@ public class MainTests
         Assert.Contains("Timer(855)", Named("UtilsIM_INVASION_TECH02").Conditions);
         Assert.Contains(RandomMap.Triggers, t => t.Effects.Contains("ModifyProtoUnit(5, \"Mn_Bldg_Wonder2\", BuildPoints, 555, False)"));
         Assert.Contains(RandomMap.Triggers, t => t.Effects.Contains("ModifyProtoUnit(2, \"Npc_SP_Chieftan\", PopulationCount, 1, False)"));
+        // External objects stand on their scenario spots, the distance given being 0.
+        Assert.Contains(RandomMap.Objects, o => o.Def == "QuestTarget_Temple" && o.Player == 5 && o.X == 200f && o.Z == 200f);
+    }
+
+    [Fact]
+    public void MainWithoutScenarioFileFailsAndBuildsNothing()
+    {
+        new RMScript().Main();
+
+        Assert.Equal("Failed to load. Invalid scenarioFile.", RandomMap.Status);
+        Assert.Empty(RandomMap.Triggers);
+        Assert.Empty(RandomMap.Areas);
+        Assert.Empty(RandomMap.Objects);
     }
 }
