@@ -292,7 +292,7 @@ public partial class RMScript : RandomMap
             {
               Milestone10Trigger = MilestoneTrigID;//connected to a later wave trigger
             }
-          }else if (Milestone10Trigger > 0 && MilestoneCounter == 5)
+          }else if (Milestone10Trigger > 0 && (MilestoneCounter == 5 || MilestoneCounter == 1))
           {
             SwitchToTrigger(WaveTrigID);
             TriggerEffect_FireEvent(Milestone10Trigger);
@@ -431,6 +431,7 @@ public partial class RMScript : RandomMap
     string strFacingString = "true";
     string strFactoryPositionString = null;
     int MoveToEventRef = -1;
+    int MoveArmyBackEventRef = -1;
     int CampSpawnTrigID = -1;
     // A caller-supplied army ID is reused, so several camps can feed one army. Pass -1 to create a
     // new one.
@@ -470,13 +471,13 @@ public partial class RMScript : RandomMap
     {
       if (bForceArmy == true)
       {
-        CreateTrigger(strCampVar + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
+        MoveArmyBackEventRef = CreateTrigger(strCampVar + m_CurrentCampIndex + "_TRIGGER_LOOP", false, false, true);
         TriggerCondition_Timer(19);
         TriggerEffect_ArmyMove(playerID, nArmyToDeploy, strTargetLoc, "true");
       }
 
       MoveToEventRef = CreateTrigger(strCampVar + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
-      TriggerEffect_ArmyMove(playerID, nArmyToDeploy, strTargetLoc, "true");
+      TriggerEffect_ArmyMove(playerID, nArmyToDeploy, strTargetLoc, "true", MoveArmyBackEventRef);
     }
 
     CampSpawnTrigID = CreateTrigger(strCampVar + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
@@ -489,9 +490,7 @@ public partial class RMScript : RandomMap
     }
     if (MaintainCount > 0)
     {
-      // With "<=", this camp can reach MaintainCount + 1 units; the camp at a location uses "<"
-      // and stops at MaintainCount.
-      TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<=", MaintainCount);
+      TriggerCondition_PlayerUnitCount(playerID, strDeployUnit, "<", MaintainCount);
     }
     if (String.IsNullOrEmpty(strReqQuestVar) == false)
     {

@@ -32,6 +32,10 @@ public class InvasionTests
         Assert.False(milestone4.Active);
         Assert.Contains("InvasionAwardPoints(6000)", milestone4.Effects);
         Assert.Contains("FireEvent(" + milestone4.ID + ")", Named("UtilsIM_INVASION_WAVE_5").Effects);
+        // The wave 10 milestone is handed on to wave 11, where the counter has restarted at 1.
+        Trigger milestone10 = Named("UtilsIM_INVASION_MILESTONE_10");
+        Assert.Contains("InvasionAwardPoints(30000)", milestone10.Effects);
+        Assert.Contains("FireEvent(" + milestone10.ID + ")", Named("UtilsIM_INVASION_WAVE_11").Effects);
         // The AI wins when the whole schedule, 7620 s, runs out, or 120 s later.
         List<Trigger> attackComplete = WithEffect("QuestVarSet(\"ATTACK_COMPLETE\", 1)");
         Assert.Equal(new[] { "Timer(7620)", "QuestVarCheck(\"ATTACK_COMPLETE\", \"==\", 0)", "PlayerPopulation(2, \"<\", 1)" }, attackComplete[0].Conditions);
