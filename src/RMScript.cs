@@ -496,7 +496,7 @@ public partial class RMScript : RandomMap
     {
       TriggerCondition_QuestVarCheck(strReqQuestVar, "==", 0);
     }
-    TriggerCondition_PlayerPopulation(playerID, "<", 180);//reduce lag at low end devices
+    TriggerCondition_PlayerPopulation(playerID, "<", m_MaxPopAllowed);//reduce lag at low end devices
     TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
 
     TriggerEffect_ArmyDeploy(playerID, nArmyToDeploy, strDeployUnit, strFactoryPositionString, 1, strFacingString);
@@ -625,7 +625,7 @@ public partial class RMScript : RandomMap
     }
     // Spawning pauses while the player has 180 or more population and stops once ATTACK_COMPLETE
     // is set.
-    TriggerCondition_PlayerPopulation(playerID, "<", 180);//reduce lag at low end devices
+    TriggerCondition_PlayerPopulation(playerID, "<", m_MaxPopAllowed);//reduce lag at low end devices
     TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
 
     TriggerEffect_ArmyDeploy(playerID, nArmyToDeploy, strDeployUnit, strFactoryPositionString, 1, strFacingString);
