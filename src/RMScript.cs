@@ -87,23 +87,23 @@ public partial class RMScript : RandomMap
       List<String> InvasionTech04 = new List<String>();//new econ
       // A tech is kept only if the tier meets its prerequisite. Any CyclePreReq outside 1 to 4
       // drops the tech silently.
-      foreach (WaveTechSet Frag in InvasionTechList)
+      foreach (WaveTechSet WaveTech in InvasionTechList)
       {
-        if (m_InvasionModeTier >= Frag.TierPreReq)
+        if (m_InvasionModeTier >= WaveTech.TierPreReq)
         {
-          switch (Frag.CyclePreReq)
+          switch (WaveTech.CyclePreReq)
             {
             case 1:
-            InvasionTech01.Add(Frag.TechString);
+            InvasionTech01.Add(WaveTech.TechString);
             break;
             case 2:
-            InvasionTech02.Add(Frag.TechString);
+            InvasionTech02.Add(WaveTech.TechString);
             break;
             case 3:
-            InvasionTech03.Add(Frag.TechString);
+            InvasionTech03.Add(WaveTech.TechString);
             break;
             case 4:
-            InvasionTech04.Add(Frag.TechString);
+            InvasionTech04.Add(WaveTech.TechString);
             break;
             }
         }
